@@ -5,7 +5,6 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using iTSMainScript;
 using UnityEngine.Advertisements;
 
 public class AdsManager : MonoBehaviour

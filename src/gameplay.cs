@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 
 public class gameplay : MonoBehaviour {
 	public GameObject Doffice;
