@@ -200,7 +200,7 @@ public class AdsManager : MonoBehaviour
 
     public void LoadVungleDefault()
     {
-        Vungle.loadAd(placementIdList[1]);
+        Vungle.loadAd(placementIdList[0]);
     }
     public void VungleDefault()
     {
@@ -818,11 +818,17 @@ public class AdsManager : MonoBehaviour
     }
     public void HideAdmobLargeBannerAtBottomLeft()
     {
-        bannerViewLeft.Hide();
+        if (bannerViewLeft != null)
+        {
+            bannerViewLeft.Hide();
+        }
     }
     public void HideAdmobLargeBannerAtBottomRight()
     {
-        bannerViewRight.Hide();
+        if (bannerViewRight != null)
+        {
+            bannerViewRight.Hide();
+        }
     }
 
     public void DestroyAdmobBannerAtTop()

@@ -21,10 +21,10 @@ public class mainmenu : MonoBehaviour
         AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft();
         AdsManager.Instance.ShowAdmobSmallBannerTopLeft();
         AdsManager.Instance.ShowAdmobSmallBannerTopRight();
-        // The icons always start as sound on, whatever the current AudioListener.volume is. After
-        // a mute, returning to this scene shows the wrong icon until the next toggle.
-        mute.SetActive(false);
-        sound.SetActive(true);
+        // The icons follow the current AudioListener.volume, so returning to this scene after a
+        // mute shows the mute icon.
+        mute.SetActive(AudioListener.volume == 0);
+        sound.SetActive(AudioListener.volume != 0);
     }
 
     // Update is called once per frame
