@@ -48,6 +48,19 @@ public class Game
 
     public const string ToMenu = "wait 6.1";
 
+    /// <summary>Level 1 from its call to the vehicle panel, that vehicle chosen, the office confirmed.</summary>
+    public static string ToConfirmed(string vehicle)
+    {
+        return ToGameplay(1) + "\nenter level1cube call\nwait 3.6\ntap mainscript." + vehicle + "function\ntap mainscript.servicefunctionOK" +
+               "\ntap mainscript.dropdownfunction\ntap mainscript.officefunction\ntap mainscript.confirmfuction";
+    }
+
+    /// <summary>Level 1 skipped to driving once the skip button shows.</summary>
+    public static string ToDriving(string vehicle = "car")
+    {
+        return ToConfirmed(vehicle) + "\nwait 8.3\ntap level1script.skipfunction\nwait 0.1";
+    }
+
     /// <summary>From launch through the menus into gameplay at that level, with the on-screen buttons.</summary>
     public static string ToGameplay(int level)
     {
