@@ -28,12 +28,14 @@ public static class Scenes
                 Add("controlselection", typeof(controlselection));
                 break;
             case 4:
+                // The player car comes first: its gameplay.Start must see failcomplete.levelscomplete
+                // (the garage after level 20) before mainscript.Start clears it.
+                Add("playercar", typeof(gameplay), typeof(driverdooropen));
                 Add("mainscript", typeof(mainscript));
                 Add("level1script", typeof(level1script));
                 Add("AdShow", typeof(AdShow));
                 Add("FreeCoins", typeof(FreeCoins));
                 Add("cube", typeof(level1cube));
-                Add("playercar", typeof(gameplay), typeof(driverdooropen));
                 Add("toppoint", typeof(TractorPoint1)).SetActive(false);
                 for (int i = 1; i <= 3; i++) Add("driversit" + i, typeof(driversit)).SetActive(false);
                 Add("sit1").tag = "sit1";

@@ -74,7 +74,7 @@ public class GameplayTests
         foreach (var key in new[] { "u2", "u4", "u6", "u8" }) PlayerPrefs.SetInt(key, 1);
         g.Do(Game.ToGameplay(1));
         string[] locks = { "cl1", "cl2", "cl3", "cl4", "cl5", "cl6", "cl7", "cl8" };
-        Func<string> shownLock = () => Array.Find(locks, l => g.Shown(l) && l != "") ?? "none";
+        Func<string> shownLock = () => Array.Find(locks, g.Shown) ?? "none";
         var seen = "";
         foreach (var step in new[] { "carfunction", "next", "next", "next", "next", "previous", "previous", "previous",
                                      "autofunction", "next", "next", "previous", "taxifunction", "next", "next", "previous" })
