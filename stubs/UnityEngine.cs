@@ -76,7 +76,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         internal string Who { get { return gameObject.name + " " + GetType().Name; } }
     }
@@ -95,7 +94,6 @@ namespace UnityEngine
     {
         Vector3 at;
         Transform above;
-        internal Vector3 forward = new Vector3(0, 0, 1);
 
         public Vector3 position
         {
@@ -109,11 +107,9 @@ namespace UnityEngine
             set { if (above != value) { above = value; Engine.Print(gameObject.name + " parent " + (value == null ? "none" : value.gameObject.name)); } }
         }
 
+        /// <summary>Nothing is rendered here, so the facing is what is printed.</summary>
         public void LookAt(Transform target)
         {
-            var d = target.position - position;
-            float m = Vector3.Distance(target.position, position);
-            if (m > 0) forward = new Vector3(d.x / m, d.y / m, d.z / m);
             Engine.Print(gameObject.name + " faces " + target.gameObject.name);
         }
     }
