@@ -204,7 +204,7 @@ public class GameplayTests
     {
         var g = new Game();
         g.Do(Game.ToDriving());
-        var first = g.Do("hit gameplay nothing\nenter gameplay red\nwait 1.6");
+        var first = g.Do("enter gameplay red\nwait 1.6");
         Assert.Contains("on warning", first);
         Assert.Contains("off warning", first);
         var second = g.Do("wait 9\nenter gameplay red\nwait 2.6");
