@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The kinds of ad AdsManager is asked for, and what follows once such an ad has run or none could.
-/// AdsManager saves the kind of an interstitial it shows under playerprefkey, so the close event
-/// knows what the ad was for.
+/// The kinds of ad AdsManager is asked for, and the level-failed mark set once such an ad has run
+/// or none could. AdsManager saves the kind of an interstitial it shows under playerprefkey, so the
+/// close event knows what the ad was for.
 /// </summary>
 public class AdsTypeAndDefaultSetting
 {
@@ -55,17 +55,13 @@ public class AdsTypeAndDefaultSetting
     }
 
     /// <summary>
-    /// A level-failed ad marks islevelFailed; a pause ad leaves the pause panel showing under it.
+    /// A level-failed ad marks islevelFailed; the other kinds need nothing more.
     /// </summary>
     static void AdDone(string type)
     {
         if (type == levelFailed)
         {
             islevelFailed = true;
-        }
-        else if (type == Pause && AdShow.Instance != null)
-        {
-            AdShow.Instance.pausepanel.SetActive(true);
         }
     }
 }

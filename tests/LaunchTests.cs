@@ -59,16 +59,6 @@ public class LaunchTests
     }
 
     [Fact]
-    public void A_pause_ad_closing_leaves_the_pause_panel_showing()
-    {
-        var g = new Game();
-        g.Do(Game.ToGameplay(1));
-        g.Do("tap mainscript.pause\ntap mainscript.pause\ntap mainscript.pause\ntap mainscript.pause\ntap mainscript.resume");
-        Assert.False(g.Shown("pausepanel"));
-        Assert.Contains("on pausepanel", g.Do("wait 0.04"));
-    }
-
-    [Fact]
     public void With_no_ad_to_be_had_the_level_failed_and_back_press_checks_still_mark_the_failed_level()
     {
         var g = new Game(ads: false);
