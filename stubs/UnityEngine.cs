@@ -26,7 +26,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool placeholder, kept, awake;
+        internal bool placeholder, kept;
         bool active = true;
         string tagName = "Untagged";
 
