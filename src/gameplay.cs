@@ -68,6 +68,7 @@ void Start () {
 		dropparkactive = false;
 		leftzee.SetActive (false);
 		mancarsee = false;
+		previousPosition = this.transform.position;
 			pickman1anim = pickman1.GetComponent<Animator>();
 			pickman2anim = pickman2.GetComponent<Animator>();
 			pickman3anim = pickman3.GetComponent<Animator>();

@@ -1155,7 +1155,7 @@ public class level1script : MonoBehaviour {
 	/// <summary>
 	/// Handler for the skip button. It sets skip first so any pending step in the call chain does
 	/// nothing after its wait. It then performs the garage swap and the game-start setup at once,
-	/// with no black panel and no delays.
+	/// with no delays, and removes the black panel in case the fade before the garage had begun.
 	/// </summary>
 	public void skipfunction()
 	{
@@ -1309,6 +1309,7 @@ public class level1script : MonoBehaviour {
 		driverpanel.SetActive (false);
 		cameralinesepration.SetActive (false);
 		driveropnendoor.SetActive (false);
+		blackpanel.SetActive (false);
 		// playercaractive is set here directly, just as gamestartcall sets it, so other scripts
 		// see the player car as active under either path.
 		playercaractive = true;

@@ -562,9 +562,8 @@ public class mainscript : MonoBehaviour
     //location panel components
     public void dropdownfunction()
     {
-        // confirmmsg is set as soon as the address list opens, not when a place is picked. From
-        // then on, confirm proceeds even if no place handler has run.
-        addresspanel.SetActive(true); confirmmsg = true;
+        // confirmmsg is set by the place handlers, when a place is picked, not when the list opens.
+        addresspanel.SetActive(true);
         selectloctaion.SetActive(false);
     }
 
@@ -577,7 +576,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(true); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -590,7 +589,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(true); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -603,7 +602,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(true); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -616,7 +615,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(true); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -629,7 +628,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(true); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -642,7 +641,7 @@ public class mainscript : MonoBehaviour
         hospital = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(true);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -655,7 +654,7 @@ public class mainscript : MonoBehaviour
         hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(true); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -668,7 +667,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(true); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -681,7 +680,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(true);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -694,7 +693,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(true); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -707,7 +706,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; constructionsite = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pParlimenthouse.SetActive(false); pfriendhouse.SetActive(true); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -720,7 +719,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; tomb = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(true); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -733,7 +732,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(true); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -746,7 +745,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(true); pcinema.SetActive(false); pschool.SetActive(false);
@@ -759,7 +758,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(true); pschool.SetActive(false);
@@ -772,7 +771,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; cinema = false; seaside = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(true);
@@ -785,7 +784,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; cinema = false; school = false; burgershop = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -798,7 +797,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; cinema = false; school = false; seaside = false;
         church = false; zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -811,7 +810,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         zoo = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -824,7 +823,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; mariagehall = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);
@@ -837,7 +836,7 @@ public class mainscript : MonoBehaviour
         hospital = false; hotel = false; Park = false; Parlimenthouse = false; friendhouse = false; constructionsite = false;
         tomb = false; bank = false; cinema = false; school = false; seaside = false; burgershop = false;
         church = false; zoo = false;
-        addresspanel.SetActive(false);
+        addresspanel.SetActive(false); confirmmsg = true;
         pfriendhouse.SetActive(false); pParlimenthouse.SetActive(false); pfriendhouse.SetActive(false); pclub.SetActive(false); phospital.SetActive(false); pPark.SetActive(false);
         Poffice.SetActive(false); pmarket.SetActive(false); pAblock.SetActive(false); pParlor.SetActive(false); pBblock.SetActive(false); photel.SetActive(false);
         Pconstructionsite.SetActive(false); ptomb.SetActive(false); pbank.SetActive(false); pcinema.SetActive(false); pschool.SetActive(false);

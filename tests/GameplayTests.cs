@@ -29,6 +29,11 @@ public class GameplayTests
         Assert.DoesNotContain("on drivertext2", rest);
         Assert.DoesNotContain("on driverwalk", rest);
         Assert.True(g.Shown("garage"));
+        var late = new Game();
+        late.Do(Game.ToConfirmed("car") + "\nwait 30.4");
+        Assert.True(late.Shown("blackpanel"));
+        late.Do("tap level1script.skipfunction\nwait 3");
+        Assert.False(late.Shown("blackpanel"));
     }
 
     [Fact]
@@ -126,7 +131,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Confirm_without_opening_the_address_list_prompts_for_a_place()
+    public void Confirm_without_a_picked_place_prompts_for_one()
     {
         var g = new Game();
         g.Do(Game.ToGameplay(1) + "\nenter level1cube call\nwait 3.6\ntap mainscript.carfunction\ntap mainscript.servicefunctionOK");
@@ -134,6 +139,9 @@ public class GameplayTests
         Assert.True(g.Shown("locationpanel"));
         Assert.False(g.Shown("ofc"));
         Assert.Contains("off selectloctaion", g.Do("tap mainscript.dropdownfunction"));
+        Assert.Contains("on selectloctaion", g.Do("tap mainscript.confirmfuction\nwait 3"));
+        Assert.True(g.Shown("locationpanel"));
+        Assert.False(g.Shown("ofc"));
     }
 
     [Fact]
@@ -246,6 +254,9 @@ public class GameplayTests
         Assert.Equal(0.5f, car.distance, 4);
         g.Do("move playercar 300 0 1400\nwait 0.02\nenter gameplay dropfirst\nmove playercar 300 0 9000\nwait 0.1");
         Assert.Equal(1.5f, car.distance, 4);
+        var placed = new Game();
+        placed.Do(Game.ToGameplay(1).Replace("wait 3.1", "wait 3") + "\nmove playercar 300 0 400\nwait 0.1");
+        Assert.Equal(0f, placed.Script<gameplay>().distance);
     }
 
     [Fact]
