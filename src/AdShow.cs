@@ -63,17 +63,19 @@ public class AdShow : MonoBehaviour {
         AdsManager.Instance.ShowAdmobSmallBannerTopRight();
     }
     /// <summary>
-    /// Runs every frame while the pause panel is active with Ads at 0, so a new 5-second Invoke is
-    /// queued each frame and the panel closes about 5s after it first opened.
+    /// While the pause panel is active with Ads at 0, one 5-second Invoke is queued, so the panel
+    /// closes 5s after it opened. Closing the panel earlier cancels it.
     /// </summary>
     void Update()
     {
 		if (!pausepanel.activeSelf)
 		{
+			CancelInvoke("disablle");
 			return;
 		}
-		// The activeSelf test repeats the early return above, so only the Ads value decides here.
-		if (pausepanel.activeSelf && PlayerPrefs.GetInt("Ads") == 0)
+		// The activeSelf test repeats the early return above, so the Ads value and the pending
+		// Invoke decide here.
+		if (pausepanel.activeSelf && PlayerPrefs.GetInt("Ads") == 0 && !IsInvoking("disablle"))
 		{
 			Invoke("disablle", 5);
 		}

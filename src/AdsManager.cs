@@ -544,8 +544,10 @@ public class AdsManager : MonoBehaviour
         }
         else
         {
-            interstitial.Show();
-            LoadAdmobInterstitial();
+            if (interstitial.IsLoaded())
+                interstitial.Show();
+            else
+                LoadAdmobInterstitial();
             Vungle.playAd(placementIdList[1]);
             Vungle.loadAd(placementIdList[2]);
         }
@@ -849,12 +851,9 @@ public class AdsManager : MonoBehaviour
     {
         nativeExpressAdViewAtBottomRight.Hide();
     }
-    /// <summary>
-    /// Only hides the view. The native view stays allocated.
-    /// </summary>
     public void DestroyAdmobNativeExpressAtBottomRight()
     {
-        nativeExpressAdViewAtBottomRight.Hide();
+        nativeExpressAdViewAtBottomRight.Destroy();
     }
 
     public void HideAdmobNativeExpressAdViewAtBottomLeft()
@@ -863,7 +862,7 @@ public class AdsManager : MonoBehaviour
     }
     public void DestroyAdmobNativeExpressAdViewAtBottomLeft()
     {
-        nativeExpressAdViewAtBottomLeft.Hide();
+        nativeExpressAdViewAtBottomLeft.Destroy();
     }
     //End of Google admob
 
@@ -1253,8 +1252,7 @@ public class AdsManager : MonoBehaviour
 
     private void DebugLog(string message)
     {
-        // DateTime.Today has no time of day, so every line carries the date with a midnight time.
-        Debug.Log("VungleUnitySample " + DateTime.Today + ": " + message);
+        Debug.Log("VungleUnitySample " + DateTime.Now + ": " + message);
     }
 
 }

@@ -29,7 +29,7 @@ namespace UnityEngine
         static List<Action> callbacks = new List<Action>();
         static List<Object> doomed = new List<Object>();
 
-        class Routine { public MonoBehaviour owner; public IEnumerator steps; public MethodInfo method; public double due; }
+        class Routine { public MonoBehaviour owner; public IEnumerator steps; public MethodInfo method; public double due; public bool cancelled; }
 
         /// <summary>Starts the game at build index 0 of the scene list; build fills a scene.</summary>
         public static void Boot(string[] names, Action<int> build)
@@ -60,7 +60,7 @@ namespace UnityEngine
             while (invokes.TryPeek(out Routine r, out double due) && due <= time + 1e-6)
             {
                 invokes.Dequeue();
-                if (!r.owner.destroyed) Call(r.owner, r.method);
+                if (!r.owner.destroyed && !r.cancelled) Call(r.owner, r.method);
             }
             foreach (var r in routines.ToArray())
                 if (r.due <= time + 1e-6 && routines.Contains(r)) Resume(r);
@@ -158,6 +158,15 @@ namespace UnityEngine
             var method = Method(m, name);
             if (method == null) Print("log Trying to Invoke method: " + m.GetType().Name + "." + name + " couldn't be called.");
             else invokes.Enqueue(new Routine { owner = m, method = method }, time + seconds);
+        }
+
+        /// <summary>Whether an Invoke of that method is still to come; cancel drops them all.</summary>
+        internal static bool Pending(MonoBehaviour m, string name, bool cancel)
+        {
+            bool pending = false;
+            foreach (var (r, _) in invokes.UnorderedItems)
+                if (r.owner == m && r.method.Name == name && !r.cancelled) { pending = true; r.cancelled = cancel; }
+            return pending;
         }
 
         static bool Running(MonoBehaviour m)

@@ -181,6 +181,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName) { Engine.StartRoutine(this, methodName); return new Coroutine(); }
         public void Invoke(string methodName, float time) { Engine.Later(this, methodName, time); }
+        public bool IsInvoking(string methodName) { return Engine.Pending(this, methodName, false); }
+        public void CancelInvoke(string methodName) { Engine.Pending(this, methodName, true); }
         public static void print(object message) { Debug.Log(message); }
     }
 
