@@ -4,7 +4,7 @@ using Xunit;
 public class AdTests
 {
     [Fact]
-    public void Job14_a_rewarded_video_gives_100_cash_saved_and_shown()
+    public void A_rewarded_video_gives_100_cash_saved_and_shown()
     {
         var g = new Game();
         PlayerPrefs.SetFloat("highscore", 250);
@@ -31,7 +31,7 @@ public class AdTests
     }
 
     [Fact]
-    public void Job15_the_ad_buttons_show_banners_in_four_corners_and_each_network()
+    public void The_ad_buttons_show_banners_in_four_corners_and_each_network()
     {
         var g = new Game();
         g.Do(Game.ToGameplay(1) + "\nwait 0.1");

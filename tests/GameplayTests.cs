@@ -5,7 +5,7 @@ using Xunit;
 public class GameplayTests
 {
     [Fact]
-    public void Job5_the_call_trigger_runs_the_levels_caller_then_the_split_view_then_opens_the_vehicle_panel()
+    public void The_call_trigger_runs_the_levels_caller_then_the_split_view_then_opens_the_vehicle_panel()
     {
         var g = new Game();
         g.Do(Game.ToGameplay(3));
@@ -37,7 +37,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Job6_a_vehicle_is_browsed_unlocked_with_cash_and_kept_alone_by_OK()
+    public void A_vehicle_is_browsed_unlocked_with_cash_and_kept_alone_by_OK()
     {
         var g = new Game();
         PlayerPrefs.SetFloat("highscore", 650);
@@ -92,7 +92,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Job7_the_address_list_marks_the_office_and_confirm_runs_office_caller_dial_dialogue_and_garage()
+    public void The_address_list_marks_the_office_and_confirm_runs_office_caller_dial_dialogue_and_garage()
     {
         var g = new Game();
         var lines = g.Do(Game.ToConfirmed("car") + "\nwait 32");
@@ -145,7 +145,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Job8_the_walking_driver_of_a_car_opens_its_door_and_driving_starts_with_the_marker_over_the_pickup()
+    public void The_walking_driver_of_a_car_opens_its_door_and_driving_starts_with_the_marker_over_the_pickup()
     {
         var g = new Game();
         g.Do(Game.ToConfirmed("car") + "\nwait 32\nmove pickpoint1 50 3 -20");
@@ -169,14 +169,14 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Job16_the_seated_driver_faces_the_sit1_object_when_shown()
+    public void The_seated_driver_faces_the_sit1_object_when_shown()
     {
         var g = new Game();
         Assert.Contains("driversit1 faces sit1", g.Do(Game.ToDriving("auto")));
     }
 
     [Fact]
-    public void Job9_the_pickup_plays_moves_the_marker_seats_the_passenger_closes_the_door_and_shows_the_destination()
+    public void The_pickup_plays_moves_the_marker_seats_the_passenger_closes_the_door_and_shows_the_destination()
     {
         var g = new Game();
         g.Do(Game.ToDriving() + "\nmove droppointoffice1 310 2 95");
@@ -190,7 +190,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Job10_the_drop_off_plays_fare_voice_exit_and_goodbye_then_the_final_parking_completes_and_saves_the_level()
+    public void The_drop_off_plays_fare_voice_exit_and_goodbye_then_the_final_parking_completes_and_saves_the_level()
     {
         var g = new Game();
         g.Do(Game.ToDriving() + "\nenter gameplay park\nwait 1.1\nenter driverdooropen pickman\nwait 5.6\nmove droppointoffice 420 2 310");
@@ -208,7 +208,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void Job11_a_first_red_light_warns_and_a_second_fails_the_level()
+    public void A_first_red_light_warns_and_a_second_fails_the_level()
     {
         var g = new Game();
         g.Do(Game.ToDriving());

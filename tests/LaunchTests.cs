@@ -5,7 +5,7 @@ using Xunit;
 public class LaunchTests
 {
     [Fact]
-    public void Job1_launch_hands_trimmed_ids_loads_every_network_shows_the_loading_ad_at_4s_then_the_main_menu()
+    public void Launch_hands_trimmed_ids_loads_every_network_shows_the_loading_ad_at_4s_then_the_main_menu()
     {
         var g = new Game();
         var inspector = BindingFlags.Instance | BindingFlags.NonPublic;

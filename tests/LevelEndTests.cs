@@ -6,7 +6,7 @@ public class LevelEndTests
     const string Fail = "\nhit gameplay TrafficCar\nwait 2.6";
 
     [Fact]
-    public void Job12_pause_slows_time_shows_an_ad_and_the_panel_then_resume_restart_home_and_yes()
+    public void Pause_slows_time_shows_an_ad_and_the_panel_then_resume_restart_home_and_yes()
     {
         var g = new Game();
         g.Do(Game.ToGameplay(1));
@@ -37,7 +37,7 @@ public class LevelEndTests
     }
 
     [Fact]
-    public void Job13_the_level_end_shows_its_panel_and_an_ad_then_next_opens_the_following_level_after_1_5s()
+    public void The_level_end_shows_its_panel_and_an_ad_then_next_opens_the_following_level_after_1_5s()
     {
         var g = new Game();
         var end = g.Do(Game.ToGameplay(1) + Fail + "\nwait 0.02");

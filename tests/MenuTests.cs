@@ -41,7 +41,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job2_main_menu_play_settings_exit_sound_and_links()
+    public void Main_menu_play_settings_exit_sound_and_links()
     {
         var g = new Game();
         g.Do(Game.ToMenu);
@@ -64,7 +64,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job3_level_selection_locks_level_button_back_and_hand_hint()
+    public void Level_selection_locks_level_button_back_and_hand_hint()
     {
         var g = new Game();
         PlayerPrefs.SetInt("l1", 1);
@@ -94,7 +94,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job4_a_steering_choice_sets_the_car_controller_shows_loading_and_opens_gameplay_after_3s()
+    public void A_steering_choice_sets_the_car_controller_shows_loading_and_opens_gameplay_after_3s()
     {
         var g = new Game();
         g.Do(Game.ToMenu + "\ntap mainmenu.play\nwait 0.4\ntap levelselection.level1\nwait 0.4");
@@ -120,7 +120,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job17_the_store_link_button_opens_the_store_page()
+    public void The_store_link_button_opens_the_store_page()
     {
         var g = new Game();
         g.Do(Game.ToMenu);
