@@ -2,7 +2,6 @@ using GoogleMobileAds.Api;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GoogleMobileAds.Api;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
