@@ -138,10 +138,9 @@ public class AdsManager : MonoBehaviour
 
 
         placementIdList = new List<string>(placements.Keys);
-        var appID = androidAppID;
         // Every placement id must be passed at init, because later loadAd and playAd calls only
         // use ids from this same list.
-        Vungle.init(appID, placementIds);
+        Vungle.init(androidAppID, placementIds);
 
         initializeEventHandlers();
         // Loads are deferred by 3 seconds rather than issued right after init. The handler sets
@@ -277,7 +276,6 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobLargeBannerAtBottomLeft()
     {
-        string id = AdmobBannerIdLeft;
         // Each slot holds one view. The previous native view is destroyed before a new one
         // replaces it, because dropping the reference would leave the old one on screen.
         if (bannerViewLeft != null)
@@ -286,7 +284,7 @@ public class AdsManager : MonoBehaviour
         }
 
         // Create a 300x250 banner at the bottom left of the screen.
-        bannerViewLeft = new BannerView(id, AdSize.MediumRectangle, AdPosition.BottomLeft);
+        bannerViewLeft = new BannerView(AdmobBannerIdLeft, AdSize.MediumRectangle, AdPosition.BottomLeft);
         // Register for ad events.
         bannerViewLeft.OnAdLoaded += this.HandleAdLoaded;
         bannerViewLeft.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -298,14 +296,13 @@ public class AdsManager : MonoBehaviour
     }
     public void ShowAdmobLargeBannerAtBottomLeft_As_Small()
     {
-        string id = AdmobBannerIdLeft;
         if (bannerViewLeft != null)
         {
             bannerViewLeft.Destroy();
         }
 
         // Create a 320x50 banner at the bottom left of the screen.
-        bannerViewLeft = new BannerView(id, AdSize.Banner, AdPosition.BottomLeft);
+        bannerViewLeft = new BannerView(AdmobBannerIdLeft, AdSize.Banner, AdPosition.BottomLeft);
         // Register for ad events.
         bannerViewLeft.OnAdLoaded += this.HandleAdLoaded;
         bannerViewLeft.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -320,14 +317,13 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobLargeBannerAtBottomRight()
     {
-        string id = AdmobBannerIdRight;
         if (bannerViewRight != null)
         {
             bannerViewRight.Destroy();
         }
 
         // Create a 300x250 banner at the bottom right of the screen.
-        bannerViewRight = new BannerView(id, AdSize.MediumRectangle, AdPosition.BottomRight);
+        bannerViewRight = new BannerView(AdmobBannerIdRight, AdSize.MediumRectangle, AdPosition.BottomRight);
         // Register for ad events.
         bannerViewRight.OnAdLoaded += this.HandleAdLoaded;
         bannerViewRight.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -340,14 +336,13 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobLergeBannerAtBottomRight_As_Small()
     {
-        string id = AdmobBannerIdRight;
         if (bannerViewRight != null)
         {
             bannerViewRight.Destroy();
         }
 
         // Create a 320x50 banner at the bottom right of the screen.
-        bannerViewRight = new BannerView(id, AdSize.Banner, AdPosition.BottomRight);
+        bannerViewRight = new BannerView(AdmobBannerIdRight, AdSize.Banner, AdPosition.BottomRight);
         // Register for ad events.
         bannerViewRight.OnAdLoaded += this.HandleAdLoaded;
         bannerViewRight.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -361,14 +356,13 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobSmallBannerTopRight()
     {
-        string id = AdmobBannerIdBottom;
         if (bannerView1 != null)
         {
             bannerView1.Destroy();
         }
 
         // Create a 320x50 banner at the top right of the screen.
-        bannerView1 = new BannerView(id, AdSize.Banner, AdPosition.TopRight);
+        bannerView1 = new BannerView(AdmobBannerIdBottom, AdSize.Banner, AdPosition.TopRight);
 
         // Register for ad events.
         bannerView1.OnAdLoaded += this.HandleAdLoaded;
@@ -383,14 +377,13 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobSmallBannerTopLeft()
     {
-        string id = AdmobBannerIdTop;
         if (bannerView != null)
         {
             bannerView.Destroy();
         }
 
         // Create a 320x50 banner at the top left of the screen.
-        bannerView = new BannerView(id, AdSize.Banner, AdPosition.TopLeft);
+        bannerView = new BannerView(AdmobBannerIdTop, AdSize.Banner, AdPosition.TopLeft);
         // Register for ad events.
         bannerView.OnAdLoaded += this.HandleAdLoaded;
         bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -407,14 +400,13 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void ShowAdmobBannerAtBottom()
     {
-        string id = AdmobBannerIdTop;
         if (bannerView != null)
         {
             bannerView.Destroy();
         }
 
         // Create a 320x50 banner at the bottom of the screen.
-        bannerView = new BannerView(id, AdSize.Banner, AdPosition.Bottom);
+        bannerView = new BannerView(AdmobBannerIdTop, AdSize.Banner, AdPosition.Bottom);
         // Register for ad events.
         bannerView.OnAdLoaded += this.HandleAdLoaded;
         bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -431,14 +423,13 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void LoadAdmobInterstitial()
     {
-        string id = AdmobInterstitialId;
         if (interstitial != null)
         {
             interstitial.Destroy();
         }
 
         // Create an interstitial.
-        interstitial = new InterstitialAd(id);
+        interstitial = new InterstitialAd(AdmobInterstitialId);
         // Register for ad events.
         interstitial.OnAdLoaded += this.HandleInterstitialLoaded;
         interstitial.OnAdFailedToLoad += this.HandleInterstitialFailedToLoad;
@@ -454,12 +445,11 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobNativeExpressAdViewAtBottomLeft()
     {
-        string id = AdmobNativeExpressIdAtBottomLeft;
         if (nativeExpressAdViewAtBottomLeft != null)
         {
             nativeExpressAdViewAtBottomLeft.Destroy();
         }
-        nativeExpressAdViewAtBottomLeft = new NativeExpressAdView(id, new AdSize(280, 250), AdPosition.BottomLeft);
+        nativeExpressAdViewAtBottomLeft = new NativeExpressAdView(AdmobNativeExpressIdAtBottomLeft, new AdSize(280, 250), AdPosition.BottomLeft);
         // Register for ad events.
         nativeExpressAdViewAtBottomLeft.OnAdLoaded += this.HandleNativeExpressAdLoaded;
         nativeExpressAdViewAtBottomLeft.OnAdFailedToLoad += this.HandleNativeExpresseAdFailedToLoad;
@@ -754,12 +744,11 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobNativeExpressAdViewAtBottomRight()
     {
-        string id = AdmobNativeExpressIdAtBottomRight;
         if (nativeExpressAdViewAtBottomRight != null)
         {
             nativeExpressAdViewAtBottomRight.Destroy();
         }
-        nativeExpressAdViewAtBottomRight = new NativeExpressAdView(id, new AdSize(280, 250), AdPosition.BottomRight);
+        nativeExpressAdViewAtBottomRight = new NativeExpressAdView(AdmobNativeExpressIdAtBottomRight, new AdSize(280, 250), AdPosition.BottomRight);
         // Register for ad events.
         nativeExpressAdViewAtBottomRight.OnAdLoaded += this.HandleNativeExpressAdLoaded;
         nativeExpressAdViewAtBottomRight.OnAdFailedToLoad += this.HandleNativeExpresseAdFailedToLoad;
@@ -776,8 +765,7 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void LoadAdmobRewardBasedVideo()
     {
-        string id = AdmobrewardBasedVideoId;
-        rewardBasedVideo.LoadAd(this.CreateAdRequest(), id);
+        rewardBasedVideo.LoadAd(this.CreateAdRequest(), AdmobrewardBasedVideoId);
     }
 
     public void ShowAdmobInterstitial()
@@ -1160,11 +1148,9 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
         print(
             "HandleRewardBasedVideoRewarded event received for "
-                        + amount.ToString() + " " + type);
+                        + args.Amount.ToString() + " " + args.Type);
     }
 
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
